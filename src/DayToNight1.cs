@@ -228,8 +228,7 @@ public class DayToNight1 : MonoBehaviour
 
         }
 
-        // Spring uses 29 days where the other seasons use 31.
-        if (days >= 29 && Seasons.Spring == true)
+        if (days >= 31 && Seasons.Spring == true)
         {
 
             Seasons.Summer = true;
@@ -284,10 +283,8 @@ public class DayToNight1 : MonoBehaviour
     public void DayChange()
     {
 
-        // A day is counted only on a frame where night is active and time falls in [320, 320.001).
-        // The 0.001 s window keeps consecutive frames from counting twice, but a frame must land
-        // inside it for the day to count.
-        if ((int)time == 320 && Night == true && (time < 320.001f))
+        // A day is counted on the first night frame at or past 320 s, so once each cycle.
+        if ((int)time == 320 && Night == true && (time - Time.deltaTime < 320))
         {
             days++;//add one day to days variable 
             daycount++;

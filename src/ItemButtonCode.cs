@@ -14,9 +14,8 @@ public class ItemButtonCode : MonoBehaviour
    
     public void Awake()
     {
-        // Order from FindGameObjectsWithTag is not guaranteed, so which hotbar slot counts as the
-        // first empty one is not fixed.
-        HotBar.AddRange(GameObject.FindGameObjectsWithTag("HotBarSlots"));
+        // The HotBar component holds the hotbar slots in their order.
+        HotBar.AddRange(FindObjectOfType<HotBar>().HotBarSlots);
     }
     public void Start()
     {

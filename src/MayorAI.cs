@@ -141,7 +141,7 @@ public class MayorAI : MonoBehaviour
             }
                 
 
-            if (SpotPos.x > transform.position.x)
+            if (SpotPos.x >= transform.position.x)
             {
                 transform.position = Vector2.MoveTowards(new Vector2(transform.position.x,
                     transform.position.y), new Vector2(SpotPos.x, transform.position.y), .005f);
@@ -202,7 +202,7 @@ public class MayorAI : MonoBehaviour
                     }
 
                 }
-            if (SpotPos.y > transform.position.y)
+            if (SpotPos.y >= transform.position.y)
             {
                     transform.position = Vector2.MoveTowards(new Vector2(transform.position.x,
                         transform.position.y), new Vector2(transform.position.x, SpotPos.y), .005f);
