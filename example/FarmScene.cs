@@ -85,7 +85,8 @@ public class FarmScene
         Phases = new[] { "Day", "Evening", "Night", "Morning" }.Select(n => Child(HUD, n, 0, 0).AddComponent<Image>()).ToArray();
         SeasonPictures = new[] { "Spring", "Summer", "Autumn", "Winter" }.Select(n => Child(HUD, n, 0, 0).AddComponent<Image>()).ToArray();
         var hotBar = Child(HUD, "HotBar", 0, -4).AddComponent<HotBar>();
-        HotBarSlots = Enumerable.Range(1, 2).Select(i => Slot(hotBar.gameObject, "HotBar Slot " + i, i, "HotBarSlots")).ToList();
+        // Laid out right to left; the HotBar list gives the slots' order.
+        HotBarSlots = Enumerable.Range(1, 2).Reverse().Select(i => Slot(hotBar.gameObject, "HotBar Slot " + i, i, "HotBarSlots")).Reverse().ToList();
         hotBar.HotBarSlots = HotBarSlots.Select(s => s.gameObject).ToList();
 
         var inventory = new GameObject("Inventory");
