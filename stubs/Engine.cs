@@ -83,8 +83,15 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>
+        /// Sends to every behaviour of a live object; an object destroyed last frame gets nothing.
+        /// </summary>
         static void SendToObject(GameObject target, string message, object argument)
         {
+            if (!objects.Contains(target))
+            {
+                return;
+            }
             foreach (MonoBehaviour b in target.components.OfType<MonoBehaviour>().ToList())
             {
                 Send(b, message, argument);
@@ -93,7 +100,7 @@ namespace UnityEngine
 
         static void Send(MonoBehaviour b, string message, params object[] arguments)
         {
-            if (!b.enabled || !objects.Contains(b.gameObject))
+            if (!b.enabled)
             {
                 return;
             }
