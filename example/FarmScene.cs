@@ -72,7 +72,7 @@ public class FarmScene
         var placeholderNpc = Place(new GameObject("NPC"), 50, 50);
         placeholderNpc.AddComponent<MayorAI>().enabled = false;
 
-        var camera = Place(new GameObject("Main Camera"), 0, 0);
+        var camera = new GameObject("Main Camera");
         camera.transform.position = new Vector3(0, 0, -15);
         Camera = camera.AddComponent<CameraScript>();
         Camera.target = Farmer.transform;
