@@ -222,7 +222,7 @@ public class JobTests
             Assert.True(System.Math.Abs(dx) <= 0.0051f && System.Math.Abs(dy) <= 0.0051f);
             if (dx != 0 || dy != 0)
             {
-                Assert.True(new[] { "WalkLeft", "WalkRight", "WalkUp", "WalkDown" }.Any(anim.GetBool));
+                Assert.Contains(new[] { "WalkLeft", "WalkRight", "WalkUp", "WalkDown" }, anim.GetBool);
             }
             if (!farm.MayorAI.SpotGeneratedX && !farm.MayorAI.SpotGeneratedY)
             {
