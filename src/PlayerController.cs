@@ -247,10 +247,10 @@ public class PlayerController : MonoBehaviour
         }
     }
 
-    public void PickUpItem()
+    public bool PickUpItem()
     {
         // The return after the first placement means one item per call; the outer loop only
-        // repeats the same scan.
+        // repeats the same scan. False when every slot is filled.
         foreach(SlotCode C in Slots)
         {
             for(int I = 0; I < Inven.InventorySlots.Count; I++)
@@ -265,9 +265,10 @@ public class PlayerController : MonoBehaviour
                     Inven.InventorySlots[I].GetComponent<SlotCode>().SlotEmpty = false;
                     Inven.InventorySlots[I].GetComponent<SlotCode>().SlotFilled = true;
                     ItemsInInventory.Add(NewItem.gameObject);
-                    return;
+                    return true;
                 }
             }
         }
+        return false;
     }
 }

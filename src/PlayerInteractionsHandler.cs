@@ -46,10 +46,11 @@ public class PlayerInteractionsHandler : MonoBehaviour
     {
         if(collision.transform.CompareTag("CarrotSeeds"))
         {
-            // The item is added before the pickup object is destroyed.
-            playerController.PickUpItem();
-           
-            Destroy(collision.gameObject);
+            // The pickup object is destroyed only once the item is added to a slot.
+            if (playerController.PickUpItem())
+            {
+                Destroy(collision.gameObject);
+            }
         }
     }
 

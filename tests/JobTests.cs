@@ -137,6 +137,15 @@ public class JobTests
         Assert.Null(farm.Player.Slots[1].ItemInSlot);
         Assert.Equal(2, GameObject.FindGameObjectsWithTag("CarrotSeeds").Length);
         Assert.DoesNotContain(farm.Seeds[0], GameObject.FindGameObjectsWithTag("CarrotSeeds"));
+
+        // With every slot filled, the next seed is left lying.
+        for (int i = 0; i < 3; i++)
+        {
+            farm.Player.PickUpItem();
+        }
+        farm.Hold(-1, 0, 40);
+        Assert.Equal(4, farm.Player.ItemsInInventory.Count);
+        Assert.Equal(2, GameObject.FindGameObjectsWithTag("CarrotSeeds").Length);
     }
 
     [Fact]
@@ -234,6 +243,14 @@ public class JobTests
         Assert.True(legs >= 10, "reached " + legs + " spots");
         farm.Frames(500);
         Assert.NotEqual(last, farm.Mayor.transform.position);
+
+        // A spot where he already stands ends both legs at once, and he wanders on.
+        farm.Mayor.transform.position = new Vector3(3, 0, 0);
+        farm.MayorAI.SpotPos = new Vector2(3, 0);
+        farm.MayorAI.HasMadeItToX = false;
+        farm.MayorAI.SpotGeneratedX = farm.MayorAI.SpotGeneratedY = true;
+        farm.Frames(500);
+        Assert.NotEqual(new Vector3(3, 0, 0), farm.Mayor.transform.position);
     }
 
     [Fact]
