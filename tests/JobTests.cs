@@ -47,7 +47,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J1_WalkMovesOnOneAxisAtSpeedTwoAndDrainsHungerAndThirst()
+    public void WalkMovesOnOneAxisAtSpeedTwoAndDrainsHungerAndThirst()
     {
         var farm = Start();
         farm.Hold(1, 0, 25);
@@ -64,7 +64,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J2_HudShowsWholeStatsAndGoldAndStaminaRegainsWhileIdle()
+    public void HudShowsWholeStatsAndGoldAndStaminaRegainsWhileIdle()
     {
         var farm = Start();
         farm.Frames(1);
@@ -78,7 +78,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J3_TabWhileIdleOpensAndClosesTheInventoryAndStopsWalking()
+    public void TabWhileIdleOpensAndClosesTheInventoryAndStopsWalking()
     {
         var farm = Start();
         farm.Press(KeyCode.Tab);
@@ -94,7 +94,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J4_EscapeTogglesThePauseCanvasAndStopsWalking()
+    public void EscapeTogglesThePauseCanvasAndStopsWalking()
     {
         var farm = Start();
         farm.Press(KeyCode.Escape);
@@ -111,7 +111,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J5_CameraFollowsTheFarmerWithALagAtZMinus15()
+    public void CameraFollowsTheFarmerWithALagAtZMinus15()
     {
         var farm = Start();
         farm.Hold(1, 0, 50);
@@ -124,7 +124,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J6_WalkingIntoSeedsFillsTheFirstEmptySlotAndRemovesThePickup()
+    public void WalkingIntoSeedsFillsTheFirstEmptySlotAndRemovesThePickup()
     {
         var farm = Start();
         farm.Hold(-1, 0, 31);
@@ -149,7 +149,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J7_ItemMenuOpensClosesAndMovesItemsToTheHotbarInOrder()
+    public void ItemMenuOpensClosesAndMovesItemsToTheHotbarInOrder()
     {
         var farm = StartWithThreeItems();
         Assert.True(farm.Click("CarrotSeed"));
@@ -172,7 +172,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J8_NearTheMayorFOpensHisOptionsStopsHimAndCloseReleasesHim()
+    public void NearTheMayorFOpensHisOptionsStopsHimAndCloseReleasesHim()
     {
         var farm = Start();
         WalkToMayor(farm);
@@ -197,7 +197,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J9_AskPicksOneQuestFromThePoolAndCancelAllowsAnother()
+    public void AskPicksOneQuestFromThePoolAndCancelAllowsAnother()
     {
         var farm = Start();
         WalkToMayor(farm);
@@ -214,7 +214,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J10_MayorWalksXThenYToWholeNumberSpotsAndKeepsWandering()
+    public void MayorWalksXThenYToWholeNumberSpotsAndKeepsWandering()
     {
         var farm = Start();
         farm.Farmer.transform.position = new Vector3(0, 40, 0);
@@ -254,7 +254,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J11_FarmerAndMayorAreDrawnAboveInsideTreesAndTheFarmhouse()
+    public void FarmerAndMayorAreDrawnAboveInsideTreesAndTheFarmhouse()
     {
         var farm = Start();
         var farmer = farm.Farmer.GetComponent<SpriteRenderer>();
@@ -273,7 +273,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J12_HousingPermitIsAvailableFromRelationship20()
+    public void HousingPermitIsAvailableFromRelationship20()
     {
         var farm = Start();
         farm.MayorAI.RelationshipWithPlayer = 19.9f;
@@ -288,7 +288,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J13_DayPhasesFollowTheClockAndEachCycleCountsOneDay()
+    public void DayPhasesFollowTheClockAndEachCycleCountsOneDay()
     {
         var farm = Start();
         int before = DayToNight1.daycount;
@@ -311,7 +311,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J14_SeasonsTurnAfter31DaysWithTheirPictureAndTrees()
+    public void SeasonsTurnAfter31DaysWithTheirPictureAndTrees()
     {
         var farm = Start();
         var tree = farm.PineTree.GetComponent<SpriteRenderer>();
@@ -330,7 +330,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J15_GroundTilesSwapToTheCurrentSeasonsSet()
+    public void GroundTilesSwapToTheCurrentSeasonsSet()
     {
         var farm = Start();
         string[] Ground() => Enumerable.Range(0, 32).Select(x => farm.Ground.GetTile(new Vector3Int(x, 0, 0)).name).ToArray();
@@ -351,7 +351,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J16_BouldersTakeTheWinterSpriteOnlyInWinter()
+    public void BouldersTakeTheWinterSpriteOnlyInWinter()
     {
         var farm = Start();
         var boulder = farm.Boulder.GetComponent<SpriteRenderer>();
@@ -365,7 +365,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J17_GrassSwaysWhileTheFarmerIsInIt()
+    public void GrassSwaysWhileTheFarmerIsInIt()
     {
         var farm = Start();
         var anim = farm.Grass.GetComponent<Animator>();
