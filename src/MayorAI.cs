@@ -418,7 +418,7 @@ public class MayorAI : MonoBehaviour
             // while IsNearPlayer is true.
             IsNearPlayer = true;
             // Stops any physics drift left from the collision.
-            MayorRB.velocity = new Vector2(0, 0);
+            MayorRB.velocity = Vector2.zero;
             Player = other.gameObject;
         }
     }
