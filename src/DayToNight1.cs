@@ -11,8 +11,8 @@ public class DayToNight1 : MonoBehaviour
 {
 
     [SerializeField] private Gradient lightcolour;
-    [SerializeField] private UnityEngine.Rendering.Universal.Light2D Light;
-    public UnityEngine.Rendering.Universal.Light2D PlayerLight;
+    [SerializeField] private Light2D Light;
+    public Light2D PlayerLight;
 
     public float time;//start from the first hour
     public int days = 0;
