@@ -124,12 +124,6 @@ public class PlayerController : MonoBehaviour
                 movement.y = 0;
             }
 
-            if (movement.x != 0 && movement.y != 0)
-            {
-                movement.x = 0;
-                movement.y = 0;
-            }
-
             // sqrMagnitude is 0 or 1 here, since only one axis can be nonzero.
             animator.SetFloat("Speed", movement.sqrMagnitude);
 
