@@ -88,9 +88,8 @@ public class MayorAI : MonoBehaviour
         {
             // Integer Random.Range excludes the upper bound, so X is a whole number from -12 to
             // 11.
-            int TempX = UnityEngine.Random.Range(-12, 12);
             SpotGeneratedX = true;
-            SpotPos.x = TempX;
+            SpotPos.x = Random.Range(-12, 12);
         }
 
     }
@@ -100,9 +99,8 @@ public class MayorAI : MonoBehaviour
         if(HasMadeItToX == false && HasMadeItToY == false)
         {
             // Y is a whole number from -8 to 7.
-            int TempY = UnityEngine.Random.Range(-8, 8);
             SpotGeneratedY = true; 
-            SpotPos.y = TempY;
+            SpotPos.y = Random.Range(-8, 8);
             
         }
     }

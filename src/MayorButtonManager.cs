@@ -39,8 +39,7 @@ public class MAyorButtonManager : MonoBehaviour
         {
             // Integer Range excludes Count, so any index can be picked. An empty pool makes the
             // index out of range.
-            int r = Random.Range(0, MayorQuestPool.Count);
-            CurrentQuest = MayorQuestPool[r];
+            CurrentQuest = MayorQuestPool[Random.Range(0, MayorQuestPool.Count)];
             // Only one quest is held until it is cancelled.
             CanGiveQuest = false;
         }
